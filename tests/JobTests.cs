@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Linq;
+using System.Net;
 using System.Windows.Forms;
 using HttpDoor.Common;
 using HttpDoor.Controllers;
@@ -70,10 +71,13 @@ namespace HttpDoor.Tests
             Assert.Equal(typed, Select(main, "books").Rows[0].Cells[1].Value);
             Edit(main.DataControl, 0, 2, "not a year");
             Assert.Contains("Type 1366. Comment Incorrect integer value", MainController.SqlLogTextBox.Text);
+            Edit(main.DataControl, 0, 0, "10");
+            Assert.Equal(typed, Exec(main, "SELECT title FROM books WHERE id = 10").Rows[0].Cells[0].Value);
+            Edit(main.DataControl, 0, 0, "1");
         }
 
         [Fact]
-        public void EditingTheNewRowInsertsItAndShowsItsKey()
+        public void EditingTheNewRowInsertsItAndShowsItsKeyOrNoneWhenRefused()
         {
             MainController main = Logon("door-pass");
             object before = Exec(main, "SELECT MAX(id) FROM books").Rows[0].Cells[0].Value;
@@ -83,12 +87,17 @@ namespace HttpDoor.Tests
             object key = Exec(main, "SELECT MAX(id) FROM books").Rows[0].Cells[0].Value;
             Assert.NotEqual(before, key);
             Assert.Equal(key, grid.Rows[row].Cells[0].Value);
+            Edit(grid, grid.NewRowIndex, 2, "not a year");
+            Assert.Null(grid.Rows[row + 1].Cells[0].Value);
         }
 
         [Fact]
-        public void ExecShowsTypedSqlAndAnEmptyQueryLeavesTheGridEmpty()
+        public void ExecShowsTypedSqlAndAFailedOrEmptyQueryLeavesNothingBehind()
         {
             MainController main = Logon("door-pass");
+            main.ResourceAddress = "http://127.0.0.1:8088/door.php";
+            Assert.Throws<WebException>(() => Exec(main, "SELECT 1"));
+            main.ResourceAddress = Address;
             DataGridView grid = Exec(main, "SELECT name FROM authors ORDER BY id");
             Assert.Equal("name", grid.Columns[0].HeaderText);
             Assert.Equal(new object[] { "Jane Austen", "Leo Tolstoy" }, grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[0].Value));

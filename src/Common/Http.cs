@@ -38,7 +38,7 @@ namespace HttpDoor.Common
             Stream stream = req.GetRequestStream();
             stream.Write(PostData,0,PostData.Length);
             stream.Close();
-            // On a failed response with no body this returns null, and LoadXml then throws.
+            // A failure with no response throws its own WebException from getResponse.
             string content = getResponse(req);
             XmlResult.LoadXml(content);
         }
@@ -85,7 +85,7 @@ namespace HttpDoor.Common
                         if (errorResponse != null) ((IDisposable)errorResponse).Dispose();
                     }
                 }
-                
+                else throw;
             }
             return html;
         }

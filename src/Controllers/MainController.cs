@@ -27,6 +27,7 @@ namespace HttpDoor.Controllers
         private Encoding ec;
         public String AccessMode;
         private Param key;
+        private object editedKey;
         private XmlDocument response = new XmlDocument();
         public TreeView TableControl;
         public DataGridView DataControl;
@@ -78,6 +79,8 @@ namespace HttpDoor.Controllers
         {   // Change the table control
             TableControl.AfterSelect += TableControl_AfterSelect;
 
+            // The key is kept as it was before the edit, since the edited cell may be the key itself.
+            DataControl.CellBeginEdit += (sender, e) => editedKey = DataControl.Rows[e.RowIndex].Cells[0].Value;
             DataControl.CellEndEdit += DataControl_CellEndEdit;
 
             ExecButton.Click += new System.EventHandler(ExecButton_Click);
@@ -100,8 +103,8 @@ namespace HttpDoor.Controllers
         }
 
         /// <summary>
-        /// A row whose first cell is empty counts as new and is inserted; otherwise the first
-        /// column is treated as the primary key and the row is updated.
+        /// A row whose first cell was empty before the edit counts as new and is inserted; otherwise
+        /// the first column is treated as the primary key and the row is updated.
         /// </summary>
         public void DataControl_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
@@ -114,17 +117,18 @@ namespace HttpDoor.Controllers
 
             cell.PrimaryKey = DataControl.Columns[0].HeaderText;
 
-            if (DataControl.Rows[e.RowIndex].Cells[0].Value != null)
+            if (editedKey != null)
             {
-                cell.Id = DataControl.Rows[e.RowIndex].Cells[0].Value.ToString();
+                cell.Id = editedKey.ToString();
                 CellUpdate(cell);
             }
             else
             {
                 CellInsert(cell);
                 // CellInsert leaves the server answer in Response, so the new id is read right
-                // after it; this throws if the answer lacks the last_inserted_id node.
-                DataControl.Rows[e.RowIndex].Cells[0].Value = Response.SelectSingleNode("response/int[@name = 'last_inserted_id']").InnerText;
+                // after it; a refused insert brings no last_inserted_id node and leaves the cell empty.
+                XmlNode id = Response.SelectSingleNode("response/int[@name = 'last_inserted_id']");
+                if (id != null) DataControl.Rows[e.RowIndex].Cells[0].Value = id.InnerText;
             }
         }
 
@@ -259,10 +263,15 @@ namespace HttpDoor.Controllers
             // The key is attached only once access is allowed; the login request itself goes
             // without it.
             if (AccessMode == Allow && key != null) HttpParams.Add(key);
-            http.post(ResourceAddress, http.SerializeToXml(HttpParams));
-            // Cleared right after posting; an exception in post leaves the list filled, and its
-            // entries go with the next request.
-            HttpParams.Clear();
+            try
+            {
+                http.post(ResourceAddress, http.SerializeToXml(HttpParams));
+            }
+            finally
+            {
+                // Cleared even when posting throws, so no entry goes with the next request.
+                HttpParams.Clear();
+            }
             Response = http.XmlResult;
             Msg("Key value is " + (String.IsNullOrEmpty(Key.Value) ? "empty" : "set") + ", Access mode is " + (AccessMode ?? "null"));
         }
