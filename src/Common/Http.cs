@@ -31,8 +31,7 @@ namespace HttpDoor.Common
         {
             HttpWebRequest req = (HttpWebRequest)WebRequest.Create(url);
             req.Method = "POST";
-            Encoding enc = DefaultEncoding; // default
-            byte[] PostData = enc.GetBytes(query);					
+            byte[] PostData = DefaultEncoding.GetBytes(query);
             req.ContentType = @"application/x-www-form-urlencoded";
             req.ContentLength = PostData.Length;
             Stream stream = req.GetRequestStream();
@@ -69,20 +68,15 @@ namespace HttpDoor.Common
             {
                 if (web_ex.Response != null)
                 {
-                    HttpWebResponse errorResponse = (HttpWebResponse)web_ex.Response;
-                    try
+                    // Disposed by using so the connection is released even when showing the error
+                    // body throws.
+                    using (HttpWebResponse errorResponse = (HttpWebResponse)web_ex.Response)
                     {
                         StreamToString(errorResponse.GetResponseStream());
                         MainController.Msg(errorResponse.StatusDescription + errorResponse.StatusCode + "\r\nHttp-exception, look in your server code (Parser3, PHP etc.)");
                         // A placeholder root keeps LoadXml from failing, so callers see a response
                         // with none of the expected nodes.
                         html = "<null/>";
-                    }
-                    finally
-                    {
-                        // Disposed in finally so the connection is released even when showing the
-                        // error body throws.
-                        if (errorResponse != null) ((IDisposable)errorResponse).Dispose();
                     }
                 }
                 else throw;
@@ -92,10 +86,9 @@ namespace HttpDoor.Common
 
         private void StreamToString(Stream reader)
         {
-            string html;
             StreamReader answer = new StreamReader(reader,DefaultEncoding);
 
-            html = answer.ReadToEnd();
+            string html = answer.ReadToEnd();
             answer.Close();
             System.Windows.Forms.MessageBox.Show(html);
         }
