@@ -94,8 +94,8 @@ namespace HttpDoor.Controllers
             Param p_command = new Param("cmd", "CustomQuery");
             HttpParams.Add(p_command);
 
-            Param p_table = new Param("query", CustomSqlTextBox.Text);
-            HttpParams.Add(p_table);
+            Param p_query = new Param("query", CustomSqlTextBox.Text);
+            HttpParams.Add(p_query);
 
             Synchronize();
 
@@ -238,8 +238,8 @@ namespace HttpDoor.Controllers
                 Param mode = new Param("mode","get");
                 HttpParams.Add(mode);
 
-                Param p_table = new Param("cmd", "ShowTables");
-                HttpParams.Add(p_table);
+                Param p_command = new Param("cmd", "ShowTables");
+                HttpParams.Add(p_command);
 
                 Synchronize();
 
